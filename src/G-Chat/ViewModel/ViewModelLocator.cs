@@ -2,7 +2,7 @@ using G_Chat.Design;
 using G_Chat.Model;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 
 
