@@ -14,7 +14,7 @@ namespace GalaSoft.MvvmLight
             get { return LicenseManager.UsageMode == LicenseUsageMode.Designtime; }
         }
 
-        public virtual void RaisePropertyChanged(string propertyName)
+        public void RaisePropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
