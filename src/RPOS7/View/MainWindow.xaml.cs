@@ -19,8 +19,8 @@ namespace G_Chat
        
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            this.Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Right - this.Width;
-            this.Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height;
+            this.Left = SystemParameters.WorkArea.Right - this.Width;
+            this.Top = SystemParameters.WorkArea.Height - this.Height;
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)
