@@ -45,9 +45,9 @@ namespace G_Chat.Model
 
         public void getNotfData()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             /// For User View
-            DataTable roledt = new DataTable();
+            DataTable roledt;
             /// For Role View
 
             Chat_datalayer objdata = new Chat_datalayer("RPOS7");

@@ -99,9 +99,8 @@ namespace G_Chat.ViewModel
                 Chat_datalayer obj = new Chat_datalayer("RPOS7");
                 ViewModelLocator.UnregisterChatViewModel();
                 MessageListCollection = new ObservableCollection<MessageItem>();
-                sessionId = obj.insertChatInfo(sessionId, message, "O", (UserOrRoleId).ToString(), RoutingKey);
-                DataTable dt1 = new DataTable();
-                dt1 = obj.getChatMessageList(sessionId.ToString());
+                sessionId = obj.insertChatInfo(sessionId, message, "O", UserOrRoleId.ToString(), RoutingKey);
+                DataTable dt1 = obj.getChatMessageList(sessionId.ToString());
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {
                     MessageItem item = new MessageItem();

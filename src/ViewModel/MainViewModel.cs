@@ -145,8 +145,8 @@ namespace G_Chat.ViewModel
             /* Bindding Command Handles*/
             UserCommand = new RelayCommand(UserFunction);
             RoleCommand = new RelayCommand(RolesFunction);
-            ListBoxBtnUserCommand = new RelayCommand<Int32>(ListBoxUserSelectionFunction); ;
-            ListBoxBtnRoleCommand = new RelayCommand<Int32>(ListBoxRoleSelectionFunction); ;
+            ListBoxBtnUserCommand = new RelayCommand<Int32>(ListBoxUserSelectionFunction);
+            ListBoxBtnRoleCommand = new RelayCommand<Int32>(ListBoxRoleSelectionFunction);
             MainWindowClose = new RelayCommand<Window>(CloseWindow);
 
         }
