@@ -14,7 +14,7 @@ namespace G_Chat
         {
             InitializeComponent();
             EventManager.RegisterClassHandler(typeof(TextBox), TextBox.KeyUpEvent, new System.Windows.Input.KeyEventHandler(TextBox_KeyUp));
-            this.Loaded += new RoutedEventHandler(MainWindow_Loaded);
+            this.Loaded += new RoutedEventHandler(ChatView_Loaded);
         }
 
 
@@ -25,7 +25,7 @@ namespace G_Chat
             scrollViewer.ScrollToBottom();
         }
 
-        private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        private void ChatView_Loaded(object sender, RoutedEventArgs e)
         {
             this.Left = SystemParameters.WorkArea.Right - this.Width;
             this.Top = SystemParameters.WorkArea.Height - this.Height;
